@@ -1,4 +1,3 @@
-using Cyclocross.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,7 +5,6 @@ using Android.App;
 using Android.OS;
 using Gcm;
 using WindowsAzure.Messaging;
-using Android.Widget;
 using Java.Net;
 
 namespace Telmerio.Cyclocross.Android

@@ -3,8 +3,6 @@ using Xamarin.Forms.Platform.Android;
 using Android.App;
 using Android.Content.PM;
 using Android.Runtime;
-using Android.Views;
-using Android.Widget;
 using Android.OS;
 using Android.Content;
 
