@@ -5,6 +5,8 @@ using System.IO;
 using System.Linq;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Telmerio.Cyclocross.Android.Downloader_Android))]
+
 namespace Telmerio.Cyclocross.Android
 {
 	public class Downloader_Android : IDownloader

@@ -3,6 +3,8 @@ using SQLite.Net;
 using System.IO;
 using SQLite.Net.Platform.XamarinAndroid;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Telmerio.Cyclocross.Android.SQLite_Android))]
+
 namespace Telmerio.Cyclocross.Android
 {
 	public class SQLite_Android : ISQLite

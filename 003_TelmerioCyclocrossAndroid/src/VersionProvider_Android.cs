@@ -3,6 +3,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Telmerio.Cyclocross;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Telmerio.Cyclocross.Android.VersionProvider_Android))]
+
 namespace Telmerio.Cyclocross.Android
 {
 	public class VersionProvider_Android : IVersionProvider

@@ -50,7 +50,7 @@ namespace Gcm
 	{
 		public static void Register (Context context, params string[] senderIds)
 		{
-			GooglePushService.Register (context, senderIds);
+			GooglePushService.Register (context);
 		}
 	}
 
@@ -64,10 +64,10 @@ namespace Gcm
 		static Context app;
 		static string registrationId;
 
-		internal static void Register (Context context, string[] senderIds)
+		internal static void Register (Context context)
 		{
 			app = context.ApplicationContext;
-			registrationId = app.PackageName + ":" + string.Join (",", senderIds) + ":" + Guid.NewGuid ().ToString ("N");
+			registrationId = Guid.NewGuid ().ToString ("N");
 			app.SendBroadcast (new Intent (Registration).PutExtra ("registration_id", registrationId));
 		}
 
