@@ -26,9 +26,7 @@ namespace Telmerio.Cyclocross
             get { return _webPage; }
             set
             {
-                // The event name "Webpage" differs in case from the property WebPage, so bindings
-                // listening for "WebPage" get no change notice from this setter.
-                _webPage = value; RaisePropertyChanged("Webpage");
+                _webPage = value; RaisePropertyChanged("WebPage");
             }
         }
     }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 
 namespace Telmerio.Cyclocross.Tests
@@ -33,6 +34,18 @@ namespace Telmerio.Cyclocross.Tests
             Screen = Read();
         }
 
+        /// <summary>
+        /// Launches the app once, to install its database, changes that database, and starts the app again on it.
+        /// </summary>
+        public static Device Restarted(Action<Device> change, string updateUrl = null)
+        {
+            using (var first = new Device())
+            {
+                change(first);
+                return new Device(first.Files, updateUrl);
+            }
+        }
+
         public string Files { get; }
 
         public string Database => System.IO.Path.Combine(Files, "com.telmerio.cyclocross.sqlite");
@@ -57,6 +70,15 @@ namespace Telmerio.Cyclocross.Tests
         {
             process.StandardInput.WriteLine(command);
             return Screen = Read();
+        }
+
+        /// <summary>
+        /// Taps the numbered row or label that shows the text.
+        /// </summary>
+        public string Tap(string text)
+        {
+            string line = Screen.Split('\n').First(l => l.Contains(text) && Regex.IsMatch(l, @"^\d+\) "));
+            return Do("tap " + line.Substring(0, line.IndexOf(')')));
         }
 
         /// <summary>

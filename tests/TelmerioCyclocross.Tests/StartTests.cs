@@ -24,20 +24,15 @@ namespace Telmerio.Cyclocross.Tests
         [Fact]
         public void A_restart_replaces_a_copied_database_below_DbVersion_10_and_keeps_one_at_10()
         {
-            string files;
-            using (var device = new Device())
-            {
-                files = device.Files;
-                device.Execute("UPDATE DbVersion SET Version = ?", 99);
-            }
-            using (var device = new Device(files))
+            using (var device = Device.Restarted(first => first.Execute("UPDATE DbVersion SET Version = ?", 99)))
             {
                 Assert.Contains("Database version: 99 (10)", device.Do("tap 6"));
                 device.Execute("UPDATE Parameter SET Value = ? WHERE Key = 'DbVersion'", "9");
-            }
-            using (var device = new Device(files))
-            {
-                Assert.Contains("Database version: 5 (10)", device.Do("tap 6"));
+                device.Do("quit");
+                using (var restarted = new Device(device.Files))
+                {
+                    Assert.Contains("Database version: 5 (10)", restarted.Do("tap 6"));
+                }
             }
         }
 
