@@ -45,6 +45,7 @@ namespace Telmerio.Cyclocross
                 // line with fewer fields than its action reads throws and ends the whole batch.
                 foreach (var item in statements)
                 {
+                    lastAction = item;
 
                     int id;
                     string action;

@@ -11,6 +11,10 @@ namespace Telmerio.Cyclocross.Android
 {
 	public class Downloader_Android : IDownloader
 	{
+		/// <summary>
+		/// The update server's address; the environment variable CYCLOCROSS_UPDATE_URL, when set, names another.
+		/// </summary>
+		static readonly string updateUrl = System.Environment.GetEnvironmentVariable ("CYCLOCROSS_UPDATE_URL") ?? "https://www.raceupdates.example/cyclocross/";
 		private string documentsPath;
 		private string localFileName;
 		private string localFilePath;
@@ -40,7 +44,7 @@ namespace Telmerio.Cyclocross.Android
 				File.Delete (localDbPath);
 			}
 
-			var uri = new Uri("https://www.raceupdates.example/cyclocross/update.txt");
+			var uri = new Uri(updateUrl + "update.txt");
 			var client = new WebClient ();
 			client.DownloadStringCompleted += new DownloadStringCompletedEventHandler (DownloadComplete);
 			client.Encoding = Encoding.UTF8;
@@ -49,7 +53,7 @@ namespace Telmerio.Cyclocross.Android
 
 		private void DownloadDatabase()
 		{
-			var uri = new Uri ("https://www.raceupdates.example/cyclocross/" + App.SqliteFilename);
+			var uri = new Uri (updateUrl + App.SqliteFilename);
 			var client = new WebClient ();
 			client.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler (DownloadDatabaseComplete);
 			client.DownloadFileAsync (uri, localDbPath);
@@ -130,8 +134,8 @@ namespace Telmerio.Cyclocross.Android
 					}
 
 					string res = DatabaseUpdater.UpdateModel (instructions);
-					// Only a result starting with "Done!" sends progress or a result message; any
-					// other outcome sends nothing.
+					// Only a result starting with "Done!" reloads the model; a failure is sent as the
+					// result as it is.
 					if (res.StartsWith ("Done!"))
 					{
 						MessagingCenter.Send<IDownloader, float> (this, "update", 0.8f);
@@ -149,6 +153,10 @@ namespace Telmerio.Cyclocross.Android
 							MessagingCenter.Send<IDownloader, float> (this, "update", 1.0f);
 							MessagingCenter.Send<IDownloader, string> (this, "result", "The database is already up to date.");
 						}
+					}
+					else
+					{
+						MessagingCenter.Send<IDownloader, string> (this, "result", res);
 					}
 				}
 

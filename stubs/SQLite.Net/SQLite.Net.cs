@@ -4,7 +4,6 @@
 using System;
 using System.Linq.Expressions;
 using SQLite;
-using SQLite.Net.Attributes;
 using SQLite.Net.Interop;
 
 namespace SQLite.Net
@@ -58,9 +57,9 @@ namespace SQLite.Net
 		{
 			var id = type.GetProperty ("Id");
 			var flags = CreateFlags.None;
-			if (id != null && id.IsDefined (typeof (PrimaryKeyAttribute), true))
+			if (id != null && id.IsDefined (typeof (Attributes.PrimaryKeyAttribute), true))
 				flags |= CreateFlags.ImplicitPK;
-			if (id != null && id.IsDefined (typeof (AutoIncrementAttribute), true))
+			if (id != null && id.IsDefined (typeof (Attributes.AutoIncrementAttribute), true))
 				flags |= CreateFlags.AutoIncPK;
 			connection.GetMapping (type, flags);
 		}

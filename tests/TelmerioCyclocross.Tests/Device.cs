@@ -66,6 +66,14 @@ namespace Telmerio.Cyclocross.Tests
             }
         }
 
+        public T Scalar<T>(string sql, params object[] values)
+        {
+            using (var connection = new SQLite.SQLiteConnection(Database))
+            {
+                return connection.ExecuteScalar<T>(sql, values);
+            }
+        }
+
         public string Do(string command)
         {
             process.StandardInput.WriteLine(command);
