@@ -57,7 +57,7 @@ class Program
 			return 0;
 		} catch (Exception e) {
 			// An exception the app leaves uncaught ends it, as on Android.
-			Console.WriteLine ("FATAL EXCEPTION: " + e);
+			Console.WriteLine ("FATAL EXCEPTION: " + e.GetType ().FullName + ": " + e.Message);
 			return 1;
 		}
 	}

@@ -196,7 +196,7 @@ namespace com.microsoft.windowsazure.messaging
 			Authorize (connectionString);
 			lock (registrations) {
 				if (registrationId == null || !registrations.Remove (notificationHubPath + "/" + registrationId))
-					throw new NotificationHubResourceNotFoundException ("No registration " + registrationId + " in hub " + notificationHubPath);
+					throw new NotificationHubResourceNotFoundException ("Hub " + notificationHubPath + " holds no registration of this device");
 			}
 		}
 

@@ -16,6 +16,7 @@ namespace Telmerio.Cyclocross.Tests
     {
         public static readonly string Path = typeof(Device).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "AndroidDevice").Value;
         readonly Process process;
+        bool ended;
 
         /// <summary>
         /// Launches the app on a fresh files folder, or on the one given, as a restart does.
@@ -104,16 +105,18 @@ namespace Telmerio.Cyclocross.Tests
         string Read()
         {
             var output = new StringBuilder();
-            for (string line; (line = process.StandardOutput.ReadLine()) != null && line != ">";)
+            string line;
+            while ((line = process.StandardOutput.ReadLine()) != null && line != ">")
             {
                 output.AppendLine(line);
             }
+            ended = line == null;
             return output.ToString();
         }
 
         public void Dispose()
         {
-            if (!process.HasExited)
+            if (!ended)
             {
                 process.StandardInput.WriteLine("quit");
             }
