@@ -24,16 +24,17 @@ class Program
 			Show ();
 			for (string line; (line = Console.ReadLine ()) != null;) {
 				string[] words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
-				var activity = AndroidSystem.Activities.LastOrDefault () as AndroidActivity;
+				var activity = AndroidSystem.Activities.LastOrDefault ();
+				int.TryParse (words.ElementAtOrDefault (1), out int number);
 				switch (words.FirstOrDefault ()) {
 				case "tap":
-					activity.Tap (int.Parse (words [1]));
+					(activity as AndroidActivity)?.Tap (number);
 					break;
 				case "tab":
-					activity.Tab (int.Parse (words [1]));
+					(activity as AndroidActivity)?.Tab (number);
 					break;
 				case "back":
-					AndroidSystem.Activities.Last ().OnBackPressed ();
+					activity?.OnBackPressed ();
 					break;
 				case "push":
 					GooglePushService.Send (words.Skip (1).Select (w => w.Split ('=', 2)).ToDictionary (kv => kv [0], kv => kv.ElementAtOrDefault (1)));

@@ -31,15 +31,22 @@ namespace Xamarin.Forms.Platform.Android
 			}
 		}
 
+		/// <summary>
+		/// Shows tab N of the page on screen; there is nothing to show for a number it has no tab for.
+		/// </summary>
 		public void Tab (int number)
 		{
-			var tabs = (TabbedPage) Shown;
-			tabs.CurrentPage = tabs.Children [number - 1];
+			if (Shown is TabbedPage tabs && number >= 1 && number <= tabs.Children.Count)
+				tabs.CurrentPage = tabs.Children [number - 1];
 		}
 
+		/// <summary>
+		/// Taps row or label N of the screen last drawn; a number it does not show taps nothing.
+		/// </summary>
 		public void Tap (int number)
 		{
-			taps [number - 1] ();
+			if (number >= 1 && number <= taps.Count)
+				taps [number - 1] ();
 		}
 
 		public string Draw ()

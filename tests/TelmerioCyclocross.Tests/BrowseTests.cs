@@ -59,6 +59,10 @@ namespace Telmerio.Cyclocross.Tests
                 Assert.Contains("A sand race on the dunes by the sea.", device.Do("tab 3"));
                 device.Do("tab 1");
                 Assert.Contains("Web page: http://www.duinencross.example", device.Tap("www.duinencross.example"));
+                device.Do("back");
+                device.Do("back");
+                string noWebsite = device.Tap("Cross des Ardennes");
+                Assert.Equal(noWebsite, device.Do("tap 1"));
             }
         }
 
