@@ -32,7 +32,6 @@ namespace Android.Runtime
 	{
 		DoNotTransfer,
 		TransferLocalRef,
-		TransferGlobalRef,
 	}
 
 	public interface IJavaObject
