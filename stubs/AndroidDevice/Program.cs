@@ -40,7 +40,8 @@ class Program
 					GooglePushService.Send (words.Skip (1).Select (w => w.Split ('=', 2)).ToDictionary (kv => kv [0], kv => kv.ElementAtOrDefault (1)));
 					break;
 				case "notification":
-					AndroidSystem.TapNotification (AndroidSystem.Notifications.Keys.Last ());
+					if (AndroidSystem.Notifications.Count > 0)
+						AndroidSystem.TapNotification (AndroidSystem.Notifications.Keys.Last ());
 					break;
 				case "unregister":
 					GooglePushService.Unregister ();
