@@ -1,6 +1,7 @@
 // Stand-in for an Android device with the app installed: it gives the app a files folder (a fresh one unless
 // one is named), launches it, shows the screen as text after each step and takes commands from standard input.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Android.App;
@@ -37,7 +38,17 @@ class Program
 					activity?.OnBackPressed ();
 					break;
 				case "push":
-					GooglePushService.Send (words.Skip (1).Select (w => w.Split ('=', 2)).ToDictionary (kv => kv [0], kv => kv.ElementAtOrDefault (1)));
+					// A word without '=' belongs to the value before it, so a value may be a sentence.
+					var data = new Dictionary<string, string> ();
+					string key = null;
+					foreach (string word in words.Skip (1)) {
+						string[] pair = word.Split ('=', 2);
+						if (pair.Length == 2)
+							data [key = pair [0]] = pair [1];
+						else if (key != null)
+							data [key] += " " + word;
+					}
+					GooglePushService.Send (data);
 					break;
 				case "notification":
 					if (AndroidSystem.Notifications.Count > 0)

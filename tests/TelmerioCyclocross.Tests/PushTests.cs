@@ -12,7 +12,7 @@ namespace Telmerio.Cyclocross.Tests
                 string logged = device.Do("push other=1");
                 Assert.Contains("Key: other, Value: 1", logged);
                 Assert.DoesNotContain("Notification:", logged);
-                Assert.Contains("Notification: Updated information available! - Results", device.Do("push message=Results"));
+                Assert.Contains("Notification: Updated information available! - New results online", device.Do("push message=New results online"));
                 device.Do("tap 6");
                 string opened = device.Do("notification");
                 Assert.Contains("== Cyclocross Free ==", opened);
