@@ -51,9 +51,8 @@ namespace Telmerio.Cyclocross
                     string action;
                     string[] parts;
 
-                    // RemoveEmptyEntries drops empty fields, so an empty value shifts every later
-                    // field one position left.
-                    parts = item.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                    // Empty fields are kept, so an empty value stays in its own position.
+                    parts = item.Split(new string[] { "," }, StringSplitOptions.None);
                     // A non-numeric id throws a FormatException, which is caught below and ends
                     // the batch.
                     id = Convert.ToInt32(parts[1]);

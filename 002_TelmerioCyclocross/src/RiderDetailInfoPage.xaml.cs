@@ -33,7 +33,6 @@ namespace Telmerio.Cyclocross
                     Text = rd.Info,
                     Font = Font.SystemFontOfSize(Device.OnPlatform<int>(12, 12, 14), FontAttributes.None)
                 };
-                st.Children.Add(new ScrollView());
                 st.Children.Add(lbl);
                 st.Children.Add(lblTx);
             }

@@ -55,7 +55,7 @@ namespace Telmerio.Cyclocross.Tests
 
     public class UpdateTests
     {
-        const string Lines = "UV,6|UTS,1,46,50 pts|IR,70,1,Arne,Wouters|UCD,9,1,70,64,3|ICD,38,1,1,2015,70,12,64";
+        const string Lines = "UV,6|UTS,1,46,50 pts|UC,4,3,2,Cross des Ardennes,Charleville,,www.ardennes.example|IR,70,1,Arne,Wouters|UCD,9,1,70,64,3|ICD,38,1,1,2015,70,12,64";
 
         [Fact]
         public void Refresh_applies_the_update_lines_and_a_second_refresh_finds_nothing_new()
@@ -71,6 +71,8 @@ namespace Telmerio.Cyclocross.Tests
                 Assert.Contains("Kasteelcross | ", device.Do("tap 2"));
                 Assert.Contains("Last Winner: Arne Wouters", device.Screen);
                 Assert.Contains("First winner (2015)", device.Tap("Duinencross"));
+                device.Do("back");
+                Assert.Contains("1) www.ardennes.example", device.Tap("Cross des Ardennes"));
                 device.Do("back");
                 device.Do("back");
                 Assert.Contains("1 | [DEU.png] | Felix Wagner | 50 pts", device.Do("tap 3") + device.Tap("Superprestige"));
