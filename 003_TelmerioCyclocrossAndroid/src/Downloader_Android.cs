@@ -76,22 +76,29 @@ namespace Telmerio.Cyclocross.Android
 					if (File.Exists (localDbPath)) {
 						MessagingCenter.Send<IDownloader, float> (this, "update", 0.8f);
 						string localDb = Path.Combine (documentsPath, App.SqliteFilename);
-						if (File.Exists (localDb)) {
+						try {
+							if (File.Exists (localDb)) {
+								File.Delete (localDb);
+							}
+							File.Copy (localDbPath, localDb);
+							MessagingCenter.Send<IDownloader, float> (this, "update", 0.9f);
+							// The connection is reset before reloading so the model reads the replaced
+							// file and not the old one.
+							App.ResetDatabase ();
+							var cyclo = CycloModel.LoadFromDatabase ();
+							App.Model = cyclo;
+							MessagingCenter.Send<IDownloader, float> (this, "update", 1.0f);
+							string res = string.Format(
+								"The database has been updated. New version: {0} ({1}).", 
+								App.Model.Version.ToString(),
+								App.Model.DbVersion.ToString());
+							MessagingCenter.Send<IDownloader, string> (this, "result", res);
+						} catch (Exception ex) {
+							// The old database may be gone and its copy unreadable by now; removing the
+							// file makes the next start install the bundled database again.
 							File.Delete (localDb);
+							MessagingCenter.Send<IDownloader, string> (this, "result", "Unable to download the new content. Please try again.\r\n Error: " + ex.Message);
 						}
-						File.Copy (localDbPath, localDb);
-						MessagingCenter.Send<IDownloader, float> (this, "update", 0.9f);
-						// The connection is reset before reloading so the model reads the replaced
-						// file and not the old one.
-						App.ResetDatabase ();
-						var cyclo = CycloModel.LoadFromDatabase ();
-						App.Model = cyclo;
-						MessagingCenter.Send<IDownloader, float> (this, "update", 1.0f);
-						string res = string.Format(
-							"The database has been updated. New version: {0} ({1}).", 
-							App.Model.Version.ToString(),
-							App.Model.DbVersion.ToString());
-						MessagingCenter.Send<IDownloader, string> (this, "result", res);
 					}
 				}
 			}

@@ -104,6 +104,26 @@ namespace Telmerio.Cyclocross.Tests
         }
 
         [Fact]
+        public void A_downloaded_database_that_cannot_be_read_is_reported_and_the_next_start_installs_the_bundled_one()
+        {
+            using (var server = new UpdateServer("MINDB,11"))
+            {
+                File.WriteAllText(Path.Combine(server.Folder, "com.telmerio.cyclocross.sqlite"), "not a database");
+                string files;
+                using (var device = new Device(updateUrl: server.Url))
+                {
+                    files = device.Files;
+                    device.Do("tap 5");
+                    Assert.Contains("Unable to download the new content.", device.WaitFor("Unable"));
+                }
+                using (var device = new Device(files))
+                {
+                    Assert.Contains("Database version: 5 (10)", device.Do("tap 6"));
+                }
+            }
+        }
+
+        [Fact]
         public void Refresh_without_a_server_asks_for_a_network_connection()
         {
             string url;
