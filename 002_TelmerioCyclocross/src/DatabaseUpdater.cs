@@ -28,7 +28,6 @@ namespace Telmerio.Cyclocross
             // earlier statements committed.
             var con = DependencyService.Get<ISQLite>().GetConnection();
             string result = string.Empty;
-            var version = App.Model;
 
             string lastAction = string.Empty;
             StringBuilder sb = new StringBuilder();
