@@ -242,9 +242,18 @@ namespace Android.Runtime
 					.SelectMany (a => a.GetTypes ())
 					.FirstOrDefault (t => t.GetCustomAttribute<RegisterAttribute> (false)?.Name == javaName);
 				if (managed != null)
-					return (Exception) Activator.CreateInstance (managed, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
-						null, new object [] { NewRef (thrown), JniHandleOwnership.TransferLocalRef }, null);
+					return (Exception) Wrap (managed, NewRef (thrown), JniHandleOwnership.TransferLocalRef);
 			}
+		}
+
+		/// <summary>
+		/// Makes the managed class's wrapper of a handle through its (IntPtr, JniHandleOwnership) constructor,
+		/// which may be protected or internal.
+		/// </summary>
+		internal static object Wrap (Type type, IntPtr handle, JniHandleOwnership transfer)
+		{
+			return Activator.CreateInstance (type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
+				null, new object [] { handle, transfer }, null);
 		}
 	}
 }

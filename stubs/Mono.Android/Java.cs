@@ -58,8 +58,7 @@ namespace Java.Lang
 			}
 			lock (peers) {
 				if (!peers.TryGetValue (target, out Object peer)) {
-					peer = (Object) Activator.CreateInstance (type, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic,
-						null, new object [] { handle, transfer }, null);
+					peer = (Object) JNIEnv.Wrap (type, handle, transfer);
 					peers.Add (target, peer);
 					return peer;
 				}
